@@ -1,0 +1,9 @@
+/*
+ * An empty MonoBehaviour with no fields or methods.
+ */
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour
+{
+    
+}
