@@ -13,10 +13,10 @@ public class 敌人移动脚本 : MonoBehaviour
     public AudioSource 攻击音效;
     public float 移动速度 = 3;
     public float 改变方向时间 = 3;
-    public Transform 初始坐标;
+    public Vector3 初始坐标;
     void Start()
     {
-        初始坐标 = transform;
+        初始坐标 = transform.position;
     }
     void OnTriggerEnter2D(Collider2D other)
     {
@@ -75,7 +75,7 @@ public class 敌人移动脚本 : MonoBehaviour
     {
         if (GameObject.FindGameObjectWithTag("界面").GetComponent<游戏战斗场景脚本>().玩家是否胜利==true)
         {
-            transform.position = 初始坐标.position;
+            transform.position = 初始坐标;
 
         }
     }

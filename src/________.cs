@@ -67,6 +67,7 @@ public class 游戏战斗场景脚本 : MonoBehaviour
 
         // 开始时计算游戏时间
         游戏时间 = Time.time;
+        Time.timeScale = 1;
         飞剑加一按钮.onClick.AddListener(飞剑加一按钮方法);
         攻速加成按钮.onClick.AddListener(攻速加成按钮方法);
         存档按钮.onClick.AddListener(存档按钮方法);
