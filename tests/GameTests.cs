@@ -1,4 +1,4 @@
-// Jobs 1–21: the game's scenes as example/ builds them, run by the frame loop.
+// The game's scenes as example/ builds them, run by the frame loop.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;

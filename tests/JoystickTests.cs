@@ -1,4 +1,4 @@
-// Jobs 22–27: the joysticks in the example's JoystickExample scene, driven as the event system calls them.
+// The joysticks in the example's JoystickExample scene, driven as the event system calls them.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
