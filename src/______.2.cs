@@ -34,7 +34,7 @@ public class 敌人移动脚本 : MonoBehaviour
 
         // Translate moves in local space by default, so the Z rotation set below steers the
         // motion; the step is a fixed amount per physics tick.
-        transform.Translate(0, 1 * 移动速度, 0);
+        transform.Translate(0, 移动速度, 0);
         改变方向时间 -= Time.deltaTime;
 
         if(改变方向时间<=0)

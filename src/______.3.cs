@@ -10,7 +10,7 @@ public class 飞剑攻击模式 : MonoBehaviour
     private void 飞剑近程攻击模式()
     {
         // 让飞剑围绕玩家头顶公转
-        transform.RotateAround(transform.parent.transform.parent.transform.position, Vector3.forward, GameObject.FindGameObjectWithTag("界面").GetComponent<游戏战斗场景脚本>().玩家攻击速度);
+        transform.RotateAround(transform.parent.parent.position, Vector3.forward, GameObject.FindGameObjectWithTag("界面").GetComponent<游戏战斗场景脚本>().玩家攻击速度);
     }
     private void 飞剑远程攻击模式()
     {
